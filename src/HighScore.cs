@@ -1,0 +1,27 @@
+using UnityEngine;
+using GooglePlayGames;
+
+public class HighScore : MonoBehaviour {
+    public Sprite spriteDown;
+    public Sprite spriteUp;
+
+    void OnMouseDown()
+    {
+        GetComponent<SpriteRenderer>().sprite = spriteDown;
+    }
+
+    void OnMouseUp()
+    {
+        GetComponent<SpriteRenderer>().sprite = spriteUp;
+
+		if (Social.localUser.authenticated) {
+			((PlayGamesPlatform)Social.Active).ShowLeaderboardUI();
+		}
+		else
+		{
+			Social.localUser.Authenticate((bool success) => {
+				return;
+			});
+		}
+    }
+}
