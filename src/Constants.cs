@@ -29,6 +29,11 @@ public class Constants : MonoBehaviour {
 	public static float maxX=2.54F;
 	public static float minX=-2.29F;
 	public static float velExplosion=0.5f;
+	/* SENTIDOS Y VELOCIDAD DE LOS ENEMIGOS: 1 baja hacia la derecha, 2 hacia la izquierda*/
+	public static int camino1Centro2=1;
+	public static int camino2Centro1=2;
+	public static int velocidadDefectoEnemigo=0;
+	public static int aleatorio{ get { return Random.Range(0,3); } }
 	/* OTROS CONSTANTES*/
 	public static int ptnParaVacuna=15000;
 	public static int numCompraVacunas=10;

@@ -1,0 +1,28 @@
+// Stand-in for Unity's scene loading: a scene is a builder registered by name (the console player
+// registers the game's five). Loading one destroys every object not kept with DontDestroyOnLoad,
+// runs the builder, then wakes the new objects in creation order.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        static Dictionary<string, Action> builders = new Dictionary<string, Action>();
+        internal static string pending;
+
+        public static void Register(string name, Action builder) => builders[name] = builder;
+
+        public static void LoadScene(string name)
+        {
+            foreach (GameObject g in Engine.objects.Where(g => !g.destroyed && !Root(g).dontDestroy).ToList()) Engine.Kill(g);
+            Engine.loading = true;
+            builders[name]();
+            Engine.loading = false;
+            Engine.AwakeScene();
+        }
+
+        static GameObject Root(GameObject g) => g.transform.parent == null ? g : Root(g.transform.parent.gameObject);
+    }
+}
