@@ -80,6 +80,9 @@ namespace Player
             GameObject hud = Make("HUD", 0, 5, null, -1);
             GameObject barra = Picture("BarraPuntuacion", 0, -0.35f, hud);
             Puntuacion puntuacion = Add<Puntuacion>(Text("Puntuacion", 0, 0, "0", barra).gameObject);
+            puntuacion.combo = Prefab("Combo", 0);
+            puntuacion.combo.AddComponent<TextMesh>();
+            Add<Combo>(puntuacion.combo).num = puntuacion.combo.GetComponent<TextMesh>();
 
             ControladorAtaqueZombies ataque = Add<ControladorAtaqueZombies>(Make("ControladorAtaqueZombies", 0, 0));
             ControladorImgVidas vidas = Add<ControladorImgVidas>(Make("ControladorImgVidas", -1.6f, -0.3f, hud));

@@ -61,7 +61,7 @@ public class GeneradorZombies : MonoBehaviour {
 	void Update () {
 
 		// Spawning continues in endless mode, or in level mode until the level is flagged
-		// finished. After that it waits for the last enemy to go before posting NivelAcabado.
+		// finished. After that it waits for the last enemy to go before posting NivelAcabado once.
 		if (!EstadoJuego.jugadoNiveles || (EstadoJuego.jugadoNiveles && !EstadoJuego.finJuegoNivel))
 		{
 			if (!muerto && !generando)
@@ -87,7 +87,7 @@ public class GeneradorZombies : MonoBehaviour {
 		{
 			GameObject gOAux = GameObject.FindWithTag(Constants.tagMalo);
 			
-			if (gOAux == null)
+			if (gOAux == null && !muerto)
 			{
 				NotificationCenter.DefaultCenter().PostNotification(this, "NivelAcabado");
 			}

@@ -12,6 +12,8 @@ public class Puntuacion : MonoBehaviour {
 		get { return _puntuacion ^ key; }
 		set { key = Random.Range(0, int.MaxValue); _puntuacion = value ^ key; }		
 	}
+	//Prefab del combo que muestra los puntos ganados
+	public GameObject combo;
 
 	// Use this for initialization
 	void Start () {
@@ -70,6 +72,8 @@ public class Puntuacion : MonoBehaviour {
 		puntuacion += suma;
 		EstadoJuego.puntuacionAtaqueZombie = puntuacion;
 		ActualizarMarcador ();
+		combo.GetComponent<Combo>().comboNum = suma;
+		Instantiate (combo, transform.position, Quaternion.identity);
 	}
 	
 	void ActualizarMarcador(){
