@@ -94,6 +94,7 @@ namespace Player
             Add<Fantasma>(fantasma);
             GameObject mini = Creature<Zombie>("ZombieMini", Constants.tagMalo, fantasma, 0.7f);
             mini.GetComponent<Zombie>().mini = true;
+            mini.GetComponent<Zombie>().lerpTime = Constants.velocidadOriRelativaZombie;
             GameObject gordo = Creature<ZombieGordo>("ZombieGordo", Constants.tagMalo, fantasma, 1);
             gordo.GetComponent<ZombieGordo>().mini1 = mini;
             gordo.GetComponent<ZombieGordo>().mini2 = mini;

@@ -37,6 +37,7 @@ public class GeneradorZombies : MonoBehaviour {
 	
 		NotificationCenter.DefaultCenter().AddObserver(this, "Muerto");
 		NotificationCenter.DefaultCenter().AddObserver(this, "Reinicio");
+		NotificationCenter.DefaultCenter().AddObserver(this, "NivelAcabado");
 		
 		// The speeds are static and survive scene loads, so they are reset to the originals before
 		// any per-level scaling.

@@ -39,14 +39,14 @@ namespace UnityEngine
     public class Camera
     {
         public static Camera main = new Camera();
-        public float orthographicSize = 5;
+        float orthographicSize = 5;
 
         float PixelsPerUnit => Screen.height / 2f / orthographicSize;
 
         public Vector3 ScreenToWorldPoint(Vector3 position) =>
             new Vector3((position.x - Screen.width / 2f) / PixelsPerUnit, (position.y - Screen.height / 2f) / PixelsPerUnit, 0);
 
-        public Vector3 WorldToScreenPoint(Vector3 position) =>
+        internal Vector3 WorldToScreenPoint(Vector3 position) =>
             new Vector3(position.x * PixelsPerUnit + Screen.width / 2f, position.y * PixelsPerUnit + Screen.height / 2f, 0);
     }
 }

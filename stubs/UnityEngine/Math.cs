@@ -59,7 +59,7 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x, y, width, height;
+        internal float x, y, width, height;
 
         public Rect(float x, float y, float width, float height)
         {
@@ -69,8 +69,8 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public bool Contains(Vector2 point) => point.x >= x && point.x <= x + width && point.y >= y && point.y <= y + height;
-        public bool Overlaps(Rect other) => x < other.x + other.width && other.x < x + width && y < other.y + other.height && other.y < y + height;
+        internal bool Contains(Vector2 point) => point.x >= x && point.x <= x + width && point.y >= y && point.y <= y + height;
+        internal bool Overlaps(Rect other) => x < other.x + other.width && other.x < x + width && y < other.y + other.height && other.y < y + height;
     }
 
     public static class Random

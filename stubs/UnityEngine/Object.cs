@@ -140,7 +140,7 @@ namespace UnityEngine
     // Positions only: no rotation or scale.
     public class Transform : Component
     {
-        public Transform parent { get; private set; }
+        internal Transform parent { get; private set; }
         public Vector3 localPosition;
 
         public Vector3 position

@@ -4,9 +4,9 @@ namespace GooglePlayGames.BasicApi
 {
     public class Achievement
     {
-        public string Id;
-        public int CurrentSteps;
-        public bool IsUnlocked;
+        internal string Id;
+        internal int CurrentSteps;
+        internal bool IsUnlocked;
 
         public override string ToString() => "Achievement " + Id + ": " + CurrentSteps + " steps" + (IsUnlocked ? ", unlocked" : "");
     }

@@ -39,7 +39,7 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseProcessingResult { Complete }
 
-    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum InitializationFailureReason { }
 
     public enum PurchaseFailureReason { PaymentDeclined }
 
