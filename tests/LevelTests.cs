@@ -48,6 +48,7 @@ namespace Tests
             Tap("BotonSalirNivel");
             Tap("Nivel2");
             Engine.Frame();
+            Assert.Equal(3, EstadoJuego.numVidas);
             LoseHearts(3);
             Assert.NotNull(Find("FinNivel"));
             Assert.Equal(-1, EstadoJuego.niveles[2]);

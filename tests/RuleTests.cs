@@ -13,10 +13,10 @@ namespace Tests
             Assert.Null(first[0, 1]);
             Assert.Equal((0, 1, 0), (first[1, 1].tipo, first[1, 1].vel, first[1, 1].sent));
             MiembroHorda[,] second = CargaHordas.listaHordas[1].mHorda;
-            Assert.Equal((-1, Constants.camino2Centro1), (second[0, 1].vel, second[0, 1].sent));
-            Assert.Equal(Constants.camino1Centro2, second[0, 0].sent);
+            Assert.Equal((-1, 2), (second[0, 1].vel, second[0, 1].sent));
+            Assert.Equal(1, second[0, 0].sent);
             MiembroHorda[,] noFlags = CargaHordas.listaHordas[2].mHorda;
-            Assert.Equal((Constants.velocidadDefectoEnemigo, -1), (noFlags[0, 0].vel, noFlags[1, 0].vel));
+            Assert.Equal((0, -1), (noFlags[0, 0].vel, noFlags[1, 0].vel));
             Assert.InRange(noFlags[0, 0].sent, 0, 2);
             Assert.Equal(noFlags[0, 0].sent, noFlags[1, 1].sent);
             MiembroHorda[,] fat = CargaHordas.listaHordasGordo[0].mHorda;
