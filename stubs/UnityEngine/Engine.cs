@@ -30,7 +30,7 @@ namespace UnityEngine
         {
             frame++;
             foreach (MonoBehaviour b in behaviours.ToList())
-                if (!b.started && b.awoken && Live(b) && !doomed.Contains(b.gameObject))
+                if (!b.started && b.awoken && Live(b))
                 {
                     b.started = true;
                     b.Message("Start", null);
@@ -72,7 +72,6 @@ namespace UnityEngine
                 string scene = SceneManager.pending;
                 SceneManager.pending = null;
                 SceneManager.LoadScene(scene);
-                DestroyDoomed();
             }
         }
 
@@ -151,7 +150,7 @@ namespace UnityEngine
             if (more) routines.Add((owner, routine, routine.Current is WaitForEndOfFrame, frame));
         }
 
-        static void DestroyDoomed()
+        internal static void DestroyDoomed()
         {
             foreach (GameObject g in doomed.ToList()) Kill(g);
             doomed.Clear();
@@ -167,16 +166,15 @@ namespace UnityEngine
                 objects.Remove(g);
             }
             behaviours.RemoveAll(b => b.destroyed);
-            root.destroyed = true;
         }
 
-        internal static IEnumerable<Collider2D> Colliders() =>
+        internal static List<Collider2D> Colliders() =>
             objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
 
         // OnTriggerEnter2D to both objects when two colliders begin to overlap.
         static void Triggers()
         {
-            var colliders = Colliders().ToList();
+            var colliders = Colliders();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)

@@ -89,6 +89,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 60;
-        public static float time => Engine.frame * deltaTime;
+        internal static float time => Engine.frame * deltaTime;
     }
 }

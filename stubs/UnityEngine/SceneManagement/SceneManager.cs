@@ -1,6 +1,7 @@
 // Stand-in for Unity's scene loading: a scene is a builder registered by name (the console player
 // registers the game's five). Loading one destroys every object not kept with DontDestroyOnLoad,
-// runs the builder, then wakes the new objects in creation order.
+// runs the builder, then wakes the new objects in creation order; one destroyed as it wakes is gone
+// before the next frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +22,7 @@ namespace UnityEngine.SceneManagement
             builders[name]();
             Engine.loading = false;
             Engine.AwakeScene();
+            Engine.DestroyDoomed();
         }
 
         static GameObject Root(GameObject g) => g.transform.parent == null ? g : Root(g.transform.parent.gameObject);
