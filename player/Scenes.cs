@@ -92,19 +92,17 @@ namespace Player
 
             GameObject fantasma = Prefab("Fantasma", 0);
             Add<Fantasma>(fantasma);
-            GameObject mini = Creature<Zombie>("ZombieMini", Constants.tagMalo, fantasma, 0.7f);
-            mini.GetComponent<Zombie>().mini = true;
-            mini.GetComponent<Zombie>().lerpTime = Constants.velocidadOriRelativaZombie;
-            GameObject gordo = Creature<ZombieGordo>("ZombieGordo", Constants.tagMalo, fantasma, 1);
-            gordo.GetComponent<ZombieGordo>().mini1 = mini;
-            gordo.GetComponent<ZombieGordo>().mini2 = mini;
-            gordo.GetComponent<ZombieGordo>().mini3 = mini;
+            Zombie mini = Creature<Zombie>("ZombieMini", Constants.tagMalo, fantasma, 0.7f).GetComponent<Zombie>();
+            mini.mini = true;
+            mini.lerpTime = Constants.velocidadOriRelativaZombie;
+            ZombieGordo gordo = Creature<ZombieGordo>("ZombieGordo", Constants.tagMalo, fantasma, 1).GetComponent<ZombieGordo>();
+            gordo.mini1 = gordo.mini2 = gordo.mini3 = mini.gameObject;
             GeneradorZombies generador = Add<GeneradorZombies>(Make("GeneradorZombies", 0, 0));
             generador.superviviente0 = Creature<Superviviente>("Superviviente", Constants.tagBueno, fantasma, 1);
             generador.oso0 = Creature<Oso>("Oso", Constants.tagBueno, fantasma, 1);
             generador.zombie1 = Creature<Zombie>("Zombie", Constants.tagMalo, fantasma, 1);
             generador.zombie2 = Creature<Zombie2>("Zombie2", Constants.tagMalo, fantasma, 1);
-            generador.zombieGordo = gordo;
+            generador.zombieGordo = gordo.gameObject;
 
             GameObject explosion = Prefab("Explosion", 2.5f);
             explosion.GetComponent<BoxCollider2D>().size = new Vector2(2.5f, 3.5f);

@@ -17,14 +17,12 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string name)
         {
-            foreach (GameObject g in Engine.objects.Where(g => !g.destroyed && !Root(g).dontDestroy).ToList()) Engine.Kill(g);
+            foreach (GameObject root in Engine.objects.Where(g => g.transform.parent == null && !g.dontDestroy).ToList()) Engine.Kill(root);
             Engine.loading = true;
             builders[name]();
             Engine.loading = false;
             Engine.AwakeScene();
             Engine.DestroyDoomed();
         }
-
-        static GameObject Root(GameObject g) => g.transform.parent == null ? g : Root(g.transform.parent.gameObject);
     }
 }
