@@ -35,6 +35,7 @@ public class CapturaYCompartir : MonoBehaviour {
 		screenTexture.Apply();
 		//Encode the Texture2D into a PNG
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy(screenTexture);
 		//Save the screenshotPng
 		string destination = Path.Combine(Application.persistentDataPath,System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss")+".png");
 		File.WriteAllBytes(destination,dataToSave);
@@ -51,7 +52,7 @@ public class CapturaYCompartir : MonoBehaviour {
 			intentObj.Call<AndroidJavaObject>("putExtra",intentCls.GetStatic<string>("EXTRA_STREAM"),uriObj);
 			intentObj.Call<AndroidJavaObject>("putExtra",intentCls.GetStatic<string>("EXTRA_TEXT"),"Este precioso huron quiere conocer gente. ¡Ayudale y no dejes que se ponga triste!");
 			intentObj.Call<AndroidJavaObject>("putExtra",intentCls.GetStatic<string>("EXTRA_SUBJECT"),"Ferret Virutal Pet");
-			intentObj.Call<AndroidJavaObject>("setType","image/jpeg");
+			intentObj.Call<AndroidJavaObject>("setType","image/png");
 			//Lanz tu intenncion
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");

@@ -42,8 +42,8 @@ public class CargaHordas : MonoBehaviour
         TextAsset temp = (TextAsset) Resources.Load(rutaFicheroHordas);
         string leido = temp.text;
 
-        //El resultado es un vector de cadenas donde cada una contiene una línea del fichero
-        string[] lineas = leido.Split('\n');
+        //El resultado es un vector de cadenas donde cada una contiene una línea no vacía del fichero
+        string[] lineas = leido.Split(new[] {'\n'}, System.StringSplitOptions.RemoveEmptyEntries);
         string[] palabras;
         //Este es el contador de los miembros que se van añadiendo a la horda actual
         int i = 0;

@@ -14,6 +14,12 @@ public class ControladorMenu : MonoBehaviour {
 		bannerView.Show();
 	}
 
+	//El banner se quita al salir del menu, que crea uno nuevo cada vez que vuelve
+	void OnDestroy()
+	{
+		bannerView.Destroy();
+	}
+
 	// Update is called once per frame
 	void Update() 
 	{

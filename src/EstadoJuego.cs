@@ -147,6 +147,8 @@ public class EstadoJuego : MonoBehaviour
 		{
 			BinaryFormatter bf = new BinaryFormatter();
 			FileStream file=File.Open(nombreArchivo,FileMode.Open);
+			//Un fichero que no se puede leer deja los valores por defecto
+			try{
 			//Guardamos en recordAtqueZombie
 			DatosAGuardar datos=(DatosAGuardar)bf.Deserialize(file);
 			recordAtaqueZombie=datos.recordAtaqueZombie;
@@ -159,7 +161,10 @@ public class EstadoJuego : MonoBehaviour
 			onMusic=datos.onMusic;
 			onSound=datos.onSound;
 			onVibrator=datos.onVibrator;
+			}catch(System.Exception){
+			}finally{
 			file.Close();
+			}
 		}
 	}
 

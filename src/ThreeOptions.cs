@@ -22,8 +22,9 @@ public class ThreeOptions : MonoBehaviour {
     void OnMouseDown()
     {
         mostrando = !mostrando;
+        // Si se pulsa a mitad de camino, vuelve desde donde está el panel
+        currentLerpTime = moviendo ? lerpTime - currentLerpTime : 0;
         moviendo = true;
-        currentLerpTime = 0;
     }
 
     void Update()

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -16,6 +17,13 @@ namespace Tests
             Assert.Contains("Ad shown: " + Constants.adsBanner1, Log);
             Assert.Contains("silent sign-in", Log);
             Assert.False(Social.localUser.authenticated);
+            Tap("Tienda");
+            Tap("BotonSalir");
+            Tap("Tienda");
+            Tap("BotonSalir");
+            Engine.Frame();
+            int shown = Regex.Matches(Log, "Ad shown: " + Constants.adsBanner1).Count, destroyed = Regex.Matches(Log, "Ad destroyed: " + Constants.adsBanner1).Count;
+            Assert.Equal((3, 1), (shown, shown - destroyed));
         }
 
         [Fact]

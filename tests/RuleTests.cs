@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +24,20 @@ namespace Tests
             Assert.Equal(noFlags[0, 0].sent, noFlags[1, 1].sent);
             MiembroHorda[,] fat = CargaHordas.listaHordasGordo[0].mHorda;
             Assert.Equal((3, 1, 0), (fat[0, 1].tipo, fat[0, 1].vel, fat[0, 1].sent));
+        }
+
+        [Fact]
+        public void WaveFile_BlankLinesAndAFinalNewlineAreSkipped()
+        {
+            string Waves() => string.Join("|", CargaHordas.listaHordas.Concat(CargaHordas.listaHordasGordo)
+                .Select(h => string.Join(",", h.mHorda.Cast<MiembroHorda>().Select(m => m == null ? "-" : m.tipo + ":" + m.vel))));
+            string parsed = Waves();
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", "FicherosDeCarga", "cargarHordas.txt");
+            string waves = File.ReadAllText(file);
+            File.WriteAllText(file, waves.Replace("-\n", "-\n\n") + "\n");
+            try { Launch(); }
+            finally { File.WriteAllText(file, waves); }
+            Assert.Equal(parsed, Waves());
         }
 
         [Fact]

@@ -156,11 +156,12 @@ namespace UnityEngine
             doomed.Clear();
         }
 
-        // Destroys an object and its children at once.
+        // Destroys an object and its children at once, with OnDestroy to each behaviour that woke.
         internal static void Kill(GameObject root)
         {
             foreach (GameObject g in objects.Where(g => g.IsUnder(root)).ToList())
             {
+                foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken)) b.Message("OnDestroy", null);
                 g.destroyed = true;
                 foreach (Component c in g.components) c.destroyed = true;
                 objects.Remove(g);

@@ -24,8 +24,12 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => original.Clone(position);
 
-        // Takes effect at the end of the frame.
-        public static void Destroy(GameObject obj) => Engine.doomed.Add(obj);
+        // A GameObject goes at the end of the frame; anything else (a texture) at once.
+        public static void Destroy(Object obj)
+        {
+            if (obj is GameObject gameObject) Engine.doomed.Add(gameObject);
+            else obj.destroyed = true;
+        }
 
         public static void DontDestroyOnLoad(GameObject target) => target.dontDestroy = true;
 

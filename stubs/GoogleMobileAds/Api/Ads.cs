@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in, with no network: LoadAd makes an ad loaded, Show logs
-// the ad unit shown and unloads it (an unloaded ad shows nothing), and a shown rewarded video raises
-// OnAdRewarded.
+// the ad unit shown and unloads it (an unloaded ad shows nothing), a shown rewarded video raises
+// OnAdRewarded, and Destroy logs the banner taken off the screen.
 using System;
 using UnityEngine;
 
@@ -55,6 +55,12 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) => this.adUnitId = adUnitId;
 
         public void LoadAd(AdRequest request) => loaded = true;
+
+        public void Destroy()
+        {
+            loaded = false;
+            Debug.Log("Ad destroyed: " + adUnitId);
+        }
     }
 
     public class InterstitialAd : Ad
