@@ -48,7 +48,7 @@ public class ControladorInputAndroid : MonoBehaviour {
 			}else {
 				if(!btnUp)
 				{
-					GameObject explo = (GameObject)Instantiate(explosion, wp, Quaternion.identity);
+					Instantiate(explosion, wp, Quaternion.identity);
 					EstadoJuego.bombaActica=false;
 				}
 			}
